@@ -1,0 +1,12 @@
+public class Item
+{
+    public enum ItemType
+    {
+        Head,
+        Eyes,
+        Moustache
+    }
+
+    public string Name;
+    public ItemType Type;
+}
