@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 // Items keeps its state in static fields, so all its tests stay in this one class and never run at once.
@@ -83,5 +84,37 @@ public class ItemsTests
         items.ChoseItem("curly");
         Assert.Equal(0, items.Count());
         Assert.Throws<System.ArgumentOutOfRangeException>(() => items.RandomItem());
+    }
+
+    static GameObject LayMarkers()
+    {
+        new GameObject("itemend");
+        return new GameObject("itembegin");
+    }
+
+    [Fact]
+    public void SpawnPutsTheDealtItemAtTheBeginMarkerAtTheDepth()
+    {
+        LayMarkers().transform.position = new Vector3(2, 3, 0);
+        var items = new Items();
+        items.ChoseItem("mohican");
+        items.ChoseItem("patch");
+        items.Trash("mohican");
+        var first = Deal(items)[0];
+        items.SpawnRandom();
+        var spawned = GameObject.Find(first.Name);
+        Assert.Equal(first.Name, spawned.GetComponent<MeshRenderer>().material.name);
+        Assert.Equal(new Vector3(2, 3, -6), spawned.transform.position);
+    }
+
+    [Fact]
+    public void TrashThatFreesNothingLeavesTheDepth()
+    {
+        var begin = LayMarkers();
+        var items = new Items();
+        items.ChoseItem("mohican");
+        items.Trash("patch");
+        items.SpawnRandom();
+        Assert.Equal(-6, begin.transform.position.z);
     }
 }
