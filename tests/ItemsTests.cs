@@ -27,6 +27,7 @@ public class ItemsTests
         Assert.Empty(Items.ChosenItems);
         var names = Deal(items).Select(x => x.Name).ToList();
         Assert.Equal(Listed.OrderBy(x => x), names.OrderBy(x => x));
+        // Dealing may start anywhere, so not even a rotation of the listed order.
         Assert.DoesNotContain(string.Join(" ", names), Cycle(Listed));
     }
 
@@ -36,6 +37,7 @@ public class ItemsTests
         var items = new Items();
         items.ChoseItem("mohican");
         items.Trash("mohican");
+        // The heads went back at the end, so after pirate2 the cursor stands there.
         while (items.RandomItem().Name != "pirate2") { }
         var round = Deal(items);
         Assert.Equal(13, round.Distinct().Count());
