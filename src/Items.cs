@@ -63,7 +63,7 @@ public class Items
         // give -7, then one trash gives -6.
         depth = -5;
         chosenitems = new List<string>();
-        List<Item> itemslist = new List<Item>()
+        availableitems = new List<Item>()
         {
             new Item{Name="mohican",Type=Item.ItemType.Head},
             new Item{Name="hat_stet",Type=Item.ItemType.Head},
@@ -79,7 +79,6 @@ public class Items
             new Item{Name="droopy",Type=Item.ItemType.Moustache},
             new Item{Name="bigglasses",Type=Item.ItemType.Eyes}
         };
-        availableitems = itemslist;
         // A separate copy, so removing offered items never touches the master list that Trash
         // restores from.
         items = new List<Item>(availableitems);
